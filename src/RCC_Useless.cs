@@ -67,11 +67,10 @@ public class RCC_Useless : MonoBehaviour {
             if (RCC_Settings.Instance.useSteeringWheelForSteering)
                 selected = 2;
 
-        }
+            // The saved control type wins; if the key was never saved, GetInt returns 0.
+            selected = PlayerPrefs.GetInt("ControlType");
 
-                // The saved value is used in both modes; if the key was never saved, GetInt
-                // returns 0.
-                selected = PlayerPrefs.GetInt("ContolType");
+        }
 
         GetComponent<UnityEngine.UI.Dropdown>().value = selected;
         // Needed so the caption shows the value just set.
