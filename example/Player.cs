@@ -24,7 +24,7 @@ void SendAll(string message)
     foreach (var o in GameObject.scene.Where(o => o.activeSelf).ToList())
         o.SendMessage(message);
 }
-void Dropdown(RCC_Useless.Useless useless, params string[] options)
+void MakeDropdown(RCC_Useless.Useless useless, params string[] options)
 {
     var o = Make(useless.ToString());
     var dropdown = o.AddComponent<Dropdown>();
@@ -47,8 +47,8 @@ for (int i = 0; i < 4; i++)
     cars.Vehicle[i] = Make("Car" + i);
     GameObject.Destroy(cars.Vehicle[i]); // A prefab is an asset, not in the scene
 }
-Dropdown(RCC_Useless.Useless.Controller, "UI / touch", "Accelerometer", "Steering wheel");
-Dropdown(RCC_Useless.Useless.Behavior, Enum.GetNames<RCC_Settings.BehaviorType>());
+MakeDropdown(RCC_Useless.Useless.Controller, "UI / touch", "Accelerometer", "Steering wheel");
+MakeDropdown(RCC_Useless.Useless.Behavior, Enum.GetNames<RCC_Settings.BehaviorType>());
 for (int i = 1; i <= 3; i++)
 {
     var coin = Make("Coin" + i, tag: "Coin");
