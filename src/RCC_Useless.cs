@@ -11,10 +11,8 @@ public class RCC_Useless : MonoBehaviour {
 
         if (useless == Useless.Behavior) {
 
-            RCC_Settings.BehaviorType behavorType = RCC_Settings.Instance.behaviorType;
-
             // Each index must match the order of the dropdown's options.
-            switch (behavorType) {
+            switch (RCC_Settings.Instance.behaviorType) {
 
                 case RCC_Settings.BehaviorType.Simulator:
 
