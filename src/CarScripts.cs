@@ -6,8 +6,8 @@ public class CarScripts : MonoBehaviour {
     public void CarSpawn()
     {
         // SelectedCar must index Vehicle; an unset key reads as 0, the first car.
-        int a = PlayerPrefs.GetInt("SelectedCar");
-        Instantiate(Vehicle[a], new Vector3( 3885.47f,-2019.342f,-4633.811f), Quaternion.Euler(0, 90, 0));
+        int selectedCar = PlayerPrefs.GetInt("SelectedCar");
+        Instantiate(Vehicle[selectedCar], new Vector3( 3885.47f,-2019.342f,-4633.811f), Quaternion.Euler(0, 90, 0));
     }
 
     public void CarReSpawn(Vector3 lastPosition)
@@ -17,7 +17,7 @@ public class CarScripts : MonoBehaviour {
         // rotation.
         lastPosition.y = lastPosition.y + 1;
         lastPosition.z = lastPosition.z + 1;
-        int a = PlayerPrefs.GetInt("SelectedCar");
-        Instantiate(Vehicle[a], lastPosition, Quaternion.identity);
+        int selectedCar = PlayerPrefs.GetInt("SelectedCar");
+        Instantiate(Vehicle[selectedCar], lastPosition, Quaternion.identity);
     }
 }
